@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// While a shield is active, turns off the box colliders of every listed obstacle, then turns them
+/// back on and ends the shield once the timer runs out.
+/// </summary>
+public class ObstecleScript : MonoBehaviour {
+
+    public GameObject[] LevelObstacles;
+
+
+    public static float timer;
+
+
+	// Use this for initialization
+	void Start () {
+        // Every obstacle object sets the same static timer, and Shield resets it to 3 on pickup.
+        timer = 3;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        if (Shield.active)
+        {
+            // Nothing in this class counts the timer down, so the colliders come back only when
+            // another script brings it to 0 or below.
+            if(timer > 0)
+            {
+                for (int I = 0; I < LevelObstacles.Length; I++)
+                {
+                    LevelObstacles[I].GetComponent<BoxCollider>().enabled = false;
+                    
+                }
+
+            }
+
+            if(timer <= 0)
+            {
+
+                for (int I = 0; I < LevelObstacles.Length; I++)
+                {
+                    LevelObstacles[I].GetComponent<BoxCollider>().enabled = true;
+                }
+
+                Shield.active = false;
+
+            }
+
+
+        }
+
+	}
+}
