@@ -1,0 +1,19 @@
+// Stand-in for Unity's UI package (UnityEngine.UI): the Text, Image and Slider the game uses.
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+
+    public class Image : Behaviour
+    {
+        float fill = 1;
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value;
+    }
+}
