@@ -540,7 +540,7 @@ public class MainMenu : MonoBehaviour
     public void Level15()
     {
 
-        LevelText.text = "cover the distance of <color=red>400 meters</color>";
+        LevelText.text = "cover the distance of <color=red>600 meters</color>";
 
         if (PlayerPrefs.GetInt("Level15") == 1)
         {

@@ -2,6 +2,7 @@
 // Behaviour, MonoBehaviour, Transform): only what the game's scripts and the example's host call.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -56,6 +57,8 @@ namespace UnityEngine
                 if (c is T t) return t;
             return null;
         }
+
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's static state: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Plays commands through the example's host, as `dotnet run --project example` does.
+static class Play
+{
+    static Play() => Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "slide-tests-prefs.txt"));
+
+    // From the main menu, with ads on; returns what the game printed.
+    public static string Menu(params string[] commands)
+    {
+        PlayerPrefs.SetInt("ADSUNLOCK", 0);
+        return Run(true, commands);
+    }
+
+    // Goes on in the scene that is loaded.
+    public static string Then(params string[] commands) => Run(false, commands);
+
+    static string Run(bool start, string[] commands)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            if (start) Host.Start();
+            foreach (var c in commands) Host.Run(c);
+        }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
+    public static GameObject Find(string name) => Host.Find(name);
+    public static T Get<T>(string name) where T : Component => Host.Find(name).GetComponent<T>();
+}
