@@ -24,8 +24,7 @@ public static class Host
     {
         quit = false;
         Input.acceleration = new Vector3(0, 0, 0);
-        SceneManager.LoadScene(0);
-        SceneManager.Frame();
+        SceneManager.Open(0);
         SceneManager.Frame();
     }
 
@@ -49,8 +48,8 @@ public static class Host
         {
             Input.touches = new[]
             {
-                new Touch { position = new Vector2(400, 500) },
-                new Touch { position = new Vector2(600 + number, 500), deltaPosition = new Vector2(number, 0) },
+                new Touch { position = new Vector2(0, 0) },
+                new Touch { position = new Vector2(2000 + number, 0), deltaPosition = new Vector2(number, 0) },
             };
             SceneManager.Frame();
             Input.touches = new Touch[0];
@@ -115,6 +114,7 @@ public static class Host
         }
     }
 
-    static string Describe(object value) => value is UnityEngine.Object o ? (o ? o.name ?? o.GetType().Name : "null")
+    static string Describe(object value) => value is Component c ? (c ? c.gameObject.name : "null")
+        : value is UnityEngine.Object o ? (o ? o.name ?? o.GetType().Name : "null")
         : value is float f ? f.ToString(CultureInfo.InvariantCulture) : value is Array a ? "[" + string.Join(", ", a.Cast<object>().Select(Describe)) + "]" : value?.ToString() ?? "null";
 }

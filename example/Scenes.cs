@@ -79,17 +79,18 @@ static class Scenes
         loading.loadingtext = Make<Text>("loadingtext", canvas);
     }
 
-    // A piece of the slide, 100 units long on z, its obstacles off the centre line.
+    // A piece of the slide, 100 units long on z, its obstacles off the centre line. Child 10 is
+    // its far end; what a ride destroys comes after it, so that child 10 stays the end.
     static GameObject Pipe(string name, bool shield)
     {
         var pipe = Make(name, null);
         Box(Make("next", pipe, true, 0, -2, 90), 20, 20, 4, true, "next");
         Box(Make("previous", pipe, true, 0, -2, 10), 20, 20, 4, true, "previous");
-        var barrier = Box(Make("barrier", pipe, true, 1, -2, 40), 1, 2, 4, true, "barrier");
         var enemy = Box(Make("enemy", pipe, true, -1, -2, 55), 1, 2, 4, false, "enemy");
-        if (shield) Box(Make("shield", pipe, true, -1, -2, 25), 1, 2, 1, true).AddComponent<Shield>();
-        for (int i = pipe.transform.childCount; i < 10; i++) Make("wall", pipe);
+        for (int i = 3; i < 10; i++) Make("wall", pipe);
         Make("end", pipe, true, 0, 0, 100);
+        var barrier = Box(Make("barrier", pipe, true, 1, -2, 40), 1, 2, 4, true, "barrier");
+        if (shield) Box(Make("shield", pipe, true, -1, -2, 92), 1, 2, 1, true).AddComponent<Shield>();
         pipe.AddComponent<ObstecleScript>().LevelObstacles = new[] { barrier, enemy };
         return pipe;
     }
@@ -156,7 +157,7 @@ static class Scenes
         rival.center = Make("center", cubes);
         Make<Left>("Left", null).Player = rider;
 
-        var camera = Make("Main Camera", null, true, 0, 3, -10);
+        var camera = Make("maincamera", null, true, 0, 3, -10);
         camera.AddComponent<Camera>();
         camera.AddComponent<SmoothFollowCSharp>();
         var effect = camera.AddComponent<CameraEffect>();

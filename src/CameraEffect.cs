@@ -17,7 +17,7 @@ public class CameraEffect : MonoBehaviour
 	void Update ()
     {
 
-        if (timer > 0)
+        if (timer > -2)
         {
 
             timer -= Time.deltaTime;

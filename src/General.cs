@@ -26,8 +26,8 @@ public class General : MonoBehaviour
 	public static bool complete;
 	public static bool failed;
 	/// <summary>
-	/// Only levels 1, 4, 5, 10 and 13 are timed in InstantiationScript. Levels 7 and 0 set a time
-	/// that nothing reads.
+	/// Levels 1, 4, 7, 10 and 13 are timed in InstantiationScript. Level 0 sets a time that
+	/// nothing reads.
 	/// </summary>
 	public static float timertocomplete;
 	public static int coinstocomplete;

@@ -105,9 +105,8 @@ public class InstantiationScript : MonoBehaviour {
 		leveltimer += Time.deltaTime;
 
 
-		// The timed levels. Level 5 is also a coin level, so whichever target it meets first ends
-		// the run.
-		if (MainMenu.levelNumber == 1 || MainMenu.levelNumber == 4 || MainMenu.levelNumber == 5 || MainMenu.levelNumber == 10 || MainMenu.levelNumber == 13 ) 
+		// The timed levels.
+		if (MainMenu.levelNumber == 1 || MainMenu.levelNumber == 4 || MainMenu.levelNumber == 7 || MainMenu.levelNumber == 10 || MainMenu.levelNumber == 13 ) 
 		{
 			
 

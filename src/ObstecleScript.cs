@@ -24,8 +24,7 @@ public class ObstecleScript : MonoBehaviour {
 
         if (Shield.active)
         {
-            // Nothing in this class counts the timer down, so the colliders come back only when
-            // another script brings it to 0 or below.
+            // PlayerController counts the timer down while the shield is active.
             if(timer > 0)
             {
                 for (int I = 0; I < LevelObstacles.Length; I++)

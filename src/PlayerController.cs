@@ -101,6 +101,12 @@ public class PlayerController : MonoBehaviour {
             magimg.SetActive(false);
         }
 
+        // The shield's shared timer; ObstecleScript brings the colliders back once it runs out.
+        if (Shield.active)
+        {
+            ObstecleScript.timer -= Time.deltaTime;
+        }
+
         if (Boost.booster == true)
         {
 

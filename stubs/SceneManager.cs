@@ -69,14 +69,17 @@ namespace UnityEngine.SceneManagement
                 }
             destroys.Clear();
 
-            if (pending is int index)
-            {
-                pending = null;
-                foreach (var go in objects.ToList()) Remove(go);
-                touching.Clear();
-                loadedLevel = index;
-                builders[index]();
-            }
+            if (pending is int index) Open(index);
+        }
+
+        // Swaps the scene at once: every object of the old scene goes, then the new one is built.
+        public static void Open(int index)
+        {
+            pending = null;
+            foreach (var go in objects.ToList()) Remove(go);
+            touching.Clear();
+            loadedLevel = index;
+            builders[index]();
         }
 
         static bool Runs(Behaviour b) => b.enabled && !b.gameObject.destroyed && b.gameObject.activeInHierarchy;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,15 @@ static class Play
     {
         PlayerPrefs.SetInt("ADSUNLOCK", 0);
         return Run(true, commands);
+    }
+
+    // Into the slide at the level (0: endless mode), past the loading screen.
+    public static string Slide(int level, params string[] commands)
+    {
+        if (level > 1) PlayerPrefs.SetInt("Level" + level, 1);
+        var start = level == 0 ? new[] { "click MainMenu.EndlessMode" }
+            : new[] { "click MainMenu.LevelsMode", "click MainMenu.Level" + level, "click MainMenu.FinalPlay" };
+        return Menu(start.Concat(new[] { "wait 5.1" }).Concat(commands).ToArray());
     }
 
     // Goes on in the scene that is loaded.
@@ -36,5 +46,6 @@ static class Play
     }
 
     public static GameObject Find(string name) => Host.Find(name);
+    public static GameObject[] All(string name) => UnityEngine.SceneManagement.SceneManager.sceneObjects.Where(o => o.name == name).ToArray();
     public static T Get<T>(string name) where T : Component => Host.Find(name).GetComponent<T>();
 }
