@@ -86,7 +86,7 @@ namespace Heyzap.Internal
 {
     static class State
     {
-        internal static bool interstitial, incentivized;
+        internal static bool interstitial;
     }
 }
 
@@ -114,7 +114,7 @@ namespace Heyzap
 
     public static class HZIncentivizedAd
     {
-        public static void Fetch() => State.incentivized = true;
+        public static void Fetch() { }
     }
 }
 
