@@ -33,12 +33,12 @@ public static class Host
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         float number = 0;
         bool HasNumber(int i) => words.Length > i && float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
-        KeyCode key = default;
         if (words.Length == 0) return;
         else if (words[0] == "wait" && words.Length == 2 && HasNumber(1)) Wait(number);
         else if (words[0] == "click" && words.Length == 2 && words[1].Contains('.')) Click(words[1]);
-        else if (words[0] == "key" && words.Length <= 3 && words.Length > 1 && Enum.TryParse(words[1], out key) && (words.Length == 2 || HasNumber(2)))
+        else if (words[0] == "key" && words.Length <= 3 && words.Length > 1 && Enum.GetNames<KeyCode>().Contains(words[1]) && (words.Length == 2 || HasNumber(2)))
         {
+            var key = Enum.Parse<KeyCode>(words[1]);
             Input.SetKey(key, true);
             if (words.Length == 2) SceneManager.Frame(); else Wait(number);
             Input.SetKey(key, false);

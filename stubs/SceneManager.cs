@@ -29,19 +29,18 @@ namespace UnityEngine.SceneManagement
         }
 
         // Takes the object and its children out of the scene: an asset, such as a prefab.
-        public static void Prefab(GameObject go)
-        {
-            go.inScene = false;
-            objects.Remove(go);
-            foreach (var child in go.transform.children) Prefab(child.gameObject);
-        }
+        public static void Prefab(GameObject go) => TakeOut(go, false);
 
         internal static void Destroy(GameObject go) => destroys.Add(go);
 
-        static void Remove(GameObject go)
+        static void Remove(GameObject go) => TakeOut(go, true);
+
+        static void TakeOut(GameObject go, bool destroy)
         {
-            go.destroyed = true;
-            Prefab(go);
+            go.inScene = false;
+            go.destroyed = destroy;
+            objects.Remove(go);
+            foreach (var child in go.transform.children) TakeOut(child.gameObject, destroy);
         }
 
         // One frame over the loaded scene.
