@@ -10,14 +10,19 @@ namespace UnityEngine
     public class Object
     {
         static int lastId;
-        internal readonly int id = ++lastId;
+        internal int id = ++lastId;
         internal bool destroyed;
         public string name;
 
         // False for null and for a destroyed object, as in Unity.
         public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
 
-        internal Object Clone() => (Object)MemberwiseClone();
+        internal Object Clone()
+        {
+            var copy = (Object)MemberwiseClone();
+            copy.id = ++lastId;
+            return copy;
+        }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
