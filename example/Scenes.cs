@@ -17,8 +17,8 @@ static class Scenes
         return go;
     }
 
-    static T Make<T>(string name, GameObject parent, bool active = true) where T : Component, new() =>
-        Make(name, parent, active).AddComponent<T>();
+    static T Make<T>(string name, GameObject parent) where T : Component, new() =>
+        Make(name, parent).AddComponent<T>();
 
     static GameObject Box(GameObject go, float x, float y, float z, bool trigger, string tag = null)
     {
