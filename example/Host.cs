@@ -66,7 +66,7 @@ public static class Host
         for (int i = 0; i < Math.Round(seconds * 60) && !quit; i++) SceneManager.Frame();
     }
 
-    // A button press: the public method on the first active component of that type.
+    // A button press: the public method on the first active component of that type, then a frame.
     static void Click(string target)
     {
         var parts = target.Split('.');
@@ -75,6 +75,7 @@ public static class Host
         var method = component?.GetType().GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes);
         if (method == null) Console.WriteLine("no active " + target);
         else method.Invoke(component, null);
+        SceneManager.Frame();
     }
 
     public static GameObject Find(string name) => SceneManager.sceneObjects.FirstOrDefault(o => o.name == name);
@@ -109,12 +110,16 @@ public static class Host
         {
             var fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static)
                 .Where(f => f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(UnityEngine.Object))
-                .Select(f => f.Name + " = " + Describe(f.GetValue(f.IsStatic ? null : c)));
+                .Select(f => f.Name + " = " + Describe(f.GetValue(f.IsStatic ? null : c)))
+                .Concat(c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                    .Where(p => p.DeclaringType.Assembly == typeof(Component).Assembly)
+                    .Select(p => p.Name + " = " + Describe(p.GetValue(c))));
             Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", fields));
         }
     }
 
     static string Describe(object value) => value is Component c ? (c ? c.gameObject.name : "null")
+        : value is Material m ? "colour " + m.color + " offset " + m.mainTextureOffset
         : value is UnityEngine.Object o ? (o ? o.name ?? o.GetType().Name : "null")
         : value is float f ? f.ToString(CultureInfo.InvariantCulture) : value is Array a ? "[" + string.Join(", ", a.Cast<object>().Select(Describe)) + "]" : value?.ToString() ?? "null";
 }

@@ -155,7 +155,7 @@ static class Scenes
         rival.left = Make("left", cubes, true, -1);
         rival.right = Make("right", cubes, true, 1);
         rival.center = Make("center", cubes);
-        Make<Left>("Left", null).Player = rider;
+        Make("Left", null, true, 467).AddComponent<Left>().Player = rider;
 
         var camera = Make("maincamera", null, true, 0, 3, -10);
         camera.AddComponent<Camera>();

@@ -14,8 +14,8 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
 
-        // A fixed frame of 1/60 s, scaled.
-        public static float deltaTime => timeScale / 60f;
+        // A fixed frame of 1/60 s, scaled by the time scale as the frame begins.
+        public static float deltaTime { get; internal set; }
     }
 
     public enum KeyCode { A, D, Escape }

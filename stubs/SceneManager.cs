@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's scene handling: the scenes the host registers, the objects of
-// the loaded scene, and the frame (Start, Update, physics step, LateUpdate, destroys, scene load).
+// the loaded scene, and the frame (scene load, Start, Update, physics step, LateUpdate, destroys).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,9 +43,11 @@ namespace UnityEngine.SceneManagement
             foreach (var child in go.transform.children) TakeOut(child.gameObject, destroy);
         }
 
-        // One frame over the loaded scene.
+        // One frame: a scene load asked for last frame is made first.
         public static void Frame()
         {
+            if (pending is int index) Open(index);
+            Time.deltaTime = Time.timeScale / 60f;
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in behaviours)
                 if (!b.started && Runs(b))
@@ -55,7 +57,7 @@ namespace UnityEngine.SceneManagement
                 }
             foreach (var b in behaviours)
                 if (b.started && Runs(b)) Send(b, "Update");
-            if (Time.timeScale > 0) Physics();
+            if (Time.deltaTime > 0) Physics();
             foreach (var b in behaviours)
                 if (b.started && Runs(b)) Send(b, "LateUpdate");
             Input.EndFrame();
@@ -67,8 +69,6 @@ namespace UnityEngine.SceneManagement
                     Remove(go);
                 }
             destroys.Clear();
-
-            if (pending is int index) Open(index);
         }
 
         // Swaps the scene at once: every object of the old scene goes, then the new one is built.

@@ -12,8 +12,10 @@ namespace UnityEngine.UI
         public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
     }
 
+    // Its value kept within the default range, 0 to 1.
     public class Slider : Behaviour
     {
-        public float value;
+        float current;
+        public float value { get => current; set => current = Mathf.Clamp01(value); }
     }
 }

@@ -98,6 +98,8 @@ public class MenuTests
     {
         Play.Menu("slide Volume 0.25", "wait 0.1");
         Assert.Equal(0.25f, AudioListener.volume);
+        Play.Then("slide Volume 5", "wait 0.1");
+        Assert.Equal(1, AudioListener.volume);
     }
 
     [Fact]
@@ -140,16 +142,16 @@ public class MenuTests
     [Fact]
     public void APurchaseTakesThePriceAndRaisesTheLevel()
     {
-        PlayerPrefs.SetInt("totalcoins", 120);
+        PlayerPrefs.SetInt("totalcoins", 200);
         PlayerPrefs.SetFloat("magamount", 0);
         Play.Menu("click MainMenu.Upgrade", "wait 0.1");
-        Assert.Equal("120", Play.Get<Text>("totalcoins").text);
+        Assert.Equal("200", Play.Get<Text>("totalcoins").text);
         Assert.Equal("50", Play.Get<Text>("magbutn").text);
-        Play.Then("click Shop.BuyMagnet", "wait 0.1");
-        Assert.Equal("70", Play.Get<Text>("totalcoins").text);
-        Assert.Equal(0.1f, Play.Get<Image>("magnettimer").fillAmount);
-        Assert.Equal("100", Play.Get<Text>("magbutn").text);
-        Assert.Equal(25, PlayerPrefs.GetFloat("magnettimer"));
+        Play.Then("click Shop.BuyMagnet", "click Shop.BuyMagnet", "wait 0.1");
+        Assert.Equal("50", Play.Get<Text>("totalcoins").text);
+        Assert.Equal(0.2f, Play.Get<Image>("magnettimer").fillAmount);
+        Assert.Equal("150", Play.Get<Text>("magbutn").text);
+        Assert.Equal(30, PlayerPrefs.GetFloat("magnettimer"));
     }
 
     [Fact]
@@ -188,7 +190,9 @@ public class MenuTests
     [Fact]
     public void LoadingFillsTheBarShowsAdsAndLoadsTheChosenScene()
     {
-        var output = Play.Menu("click MainMenu.EndlessMode", "wait 2.5");
+        var output = Play.Menu("click MainMenu.EndlessMode");
+        Assert.NotEmpty(Play.Get<Text>("loadingtext").text);
+        output += Play.Then("wait 2.5");
         Assert.Contains("AdMob: interstitial", output);
         Assert.Contains("AdMob: native banner loading at TOP_CENTER", output);
         Assert.Equal(2, Application.loadedLevel);

@@ -25,7 +25,7 @@ static class Play
         if (level > 1) PlayerPrefs.SetInt("Level" + level, 1);
         var start = level == 0 ? new[] { "click MainMenu.EndlessMode" }
             : new[] { "click MainMenu.LevelsMode", "click MainMenu.Level" + level, "click MainMenu.FinalPlay" };
-        return Menu(start.Concat(new[] { "wait 5.1" }).Concat(commands).ToArray());
+        return Menu(start.Concat(new[] { "wait 5.07" }).Concat(commands).ToArray());
     }
 
     // Goes on in the scene that is loaded.

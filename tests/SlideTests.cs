@@ -252,6 +252,9 @@ public class SlideTests
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("AdMob: interstitial", output);
         Assert.Equal(1, PlayerPrefs.GetInt("Level2"));
+        var time = InstantiationScript.leveltimer;
+        Play.Then("wait 1");
+        Assert.Equal(time, InstantiationScript.leveltimer);
     }
 
     [Fact]
@@ -381,8 +384,6 @@ public class SlideTests
         Assert.True(Play.Find("wheel").transform.eulerAngles.z > 59);
         Assert.True(Play.Find("pointMover").transform.position.z > 18);
         Assert.Equal(Rider.position, Play.Find("tube").transform.position);
-        Play.Find("Left").transform.position = new Vector3(467, 0, 0);
-        Play.Then("wait 0.1");
         Assert.Equal(Rider.position.x - 1, Play.Find("Left").transform.position.x, 2);
         PlayerController.distance = 100;
         Play.Then("wait 5");
