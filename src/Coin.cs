@@ -7,8 +7,8 @@ public class Coin : MonoBehaviour {
     public float distance;
 
     /// <summary>
-    /// Static, so every coin decrements the shared timer each frame; with N coins alive it runs out
-    /// N times faster than real time.
+    /// Static and shared by every coin; PlayerController counts it down once a frame while the
+    /// magnet is on.
     /// </summary>
     public static float magnettimer;
 
@@ -49,8 +49,6 @@ public class Coin : MonoBehaviour {
             if (magnettimer > 0)
             {
 
-                magnettimer -= Time.deltaTime;
-
                 // Only coins within 30 units are pulled, moving 1.5 units per frame regardless of
                 // frame rate.
                 if (distance < 30)
@@ -62,8 +60,7 @@ public class Coin : MonoBehaviour {
 
             }
 
-            // Checked after the decrement so the magnet switches off on the same frame the timer
-            // reaches zero.
+            // Switches the magnet off once PlayerController has counted the timer down to zero.
             if (magnettimer <= 0)
             {
 

@@ -103,6 +103,7 @@ public class General : MonoBehaviour
 
 		Coin.magnettimer = 0f;
 		PlayerController.timertoboost = 0f;
+		Shield.active = false;
 		
 		
 		comp = false;
@@ -659,7 +660,7 @@ public class General : MonoBehaviour
 					
 					
 			}
-			BeforFAilPanel.SetActive (true);
+			BeforFAilPanel.SetActive (timerforfail > 0);
 		}
 		if (complete == true) 
 		{
@@ -1016,6 +1017,7 @@ public class General : MonoBehaviour
 	public void Skip()
 	{
 
+		timerforfail = 0;
 		BeforFAilPanel.SetActive (false);
 		FailedForSure ();
 

@@ -14,8 +14,9 @@ public class ObstecleScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Every obstacle object sets the same static timer, and Shield resets it to 3 on pickup.
-        timer = 3;
+        // Every obstacle object sets the same static timer while no shield runs, and Shield resets
+        // it to 3 on pickup.
+        if (!Shield.active) timer = 3;
 	
 	}
 	

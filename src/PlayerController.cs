@@ -24,6 +24,7 @@ public class PlayerController : MonoBehaviour {
     public GameObject bost;
     public GameObject shield;
     bool once;
+    GameObject tempBost;
     public GameObject magimg;
     public GameObject Ragdoll;
     public static float health;
@@ -93,6 +94,7 @@ public class PlayerController : MonoBehaviour {
 
         if (Coin.magnet)
         {
+            Coin.magnettimer -= Time.deltaTime;
             magimg.SetActive(true);
         }
 
@@ -119,7 +121,7 @@ public class PlayerController : MonoBehaviour {
                 if (once == false)
                 {
 
-                    GameObject tempBost = Instantiate(bost, boosteffect.transform.position, boosteffect.transform.rotation) as GameObject;
+                    tempBost = Instantiate(bost, boosteffect.transform.position, boosteffect.transform.rotation) as GameObject;
 
                     once = true;
                 }
@@ -139,7 +141,7 @@ public class PlayerController : MonoBehaviour {
             {
 
                 boosting = false;
-                Destroy(bost);
+                Destroy(tempBost);
                 // Time scale is returned to 1 when the boost ends.
                 Time.timeScale = 1;
                 once = false;

@@ -10,7 +10,6 @@ public class Shield : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        active = false;
 	
 	}
 	

@@ -133,7 +133,9 @@ public class SlideTests
         Assert.InRange(Coin.magnettimer, 15, 25);
         Assert.True(Play.Find("magimg").activeSelf);
         Assert.True(Play.Get<AudioSource>("magsound").isPlaying);
+        var left = Coin.magnettimer;
         Play.Then("wait 1.6");
+        Assert.Equal(left - 1.6f, Coin.magnettimer, 1);
         var coin = Play.All("coins").First(c => c.transform.position.z > Rider.position.z + 30);
         coin.transform.position = Rider.position + new Vector3(5, 0, 20);
         Play.Then("wait 0.5");
@@ -154,6 +156,7 @@ public class SlideTests
         Play.Then("wait 4.5");
         Assert.False(Boost.booster);
         Assert.False(Play.Find("BoostPanel").activeSelf);
+        Assert.Empty(Play.All("bost"));
     }
 
     [Fact]
@@ -225,10 +228,12 @@ public class SlideTests
         Assert.False(Play.Find("FailedPanel").activeSelf);
         output += Play.Then("wait 0.5");
         Assert.True(Play.Find("FailedPanel").activeSelf);
+        Assert.False(Play.Find("BeforFAilPanel").activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("AdMob: interstitial", output);
-        Play.Slide(0, "key A 2", "click General.Skip");
+        Play.Slide(0, "key A 2", "click General.Skip", "wait 0.1");
         Assert.True(Play.Find("FailedPanel").activeSelf);
+        Assert.False(Play.Find("BeforFAilPanel").activeSelf);
     }
 
     [Fact]
@@ -333,12 +338,20 @@ public class SlideTests
     public void AShieldTurnsTheObstaclesOffForThreeSeconds()
     {
         Play.Slide(0);
-        Play.Get<InstantiationScript>("Player").counter = 2;
+        var spawner = Play.Get<InstantiationScript>("Player");
+        spawner.counter = 2;
         Play.Then("wait 5.8", "key A 1");
         Assert.True(Shield.active);
         var barrier = Play.All("pipe3")[0].transform.GetChild(11).GetComponent<BoxCollider>();
         Assert.False(barrier.enabled);
+        // A boost brings a new piece with its own shield within the three seconds.
+        spawner.counter = 2;
+        Boost.booster = true;
+        PlayerController.timertoboost = 1;
         Play.Then("wait 2.2");
+        Assert.Single(Play.All("shield"));
+        Assert.True(Shield.active);
+        barrier = Play.All("pipe2")[0].transform.GetChild(11).GetComponent<BoxCollider>();
         Assert.False(barrier.enabled);
         Play.Then("wait 0.4");
         Assert.True(barrier.enabled);
