@@ -38,7 +38,7 @@ public class Magnet : MonoBehaviour {
 
             magsound.GetComponent<AudioSource>().Play();
             
-            GameObject tempeffect = Instantiate(mageffect, magpoint.transform.position, mageffect.transform.rotation) as GameObject;
+            Instantiate(mageffect, magpoint.transform.position, mageffect.transform.rotation);
             Coin.magnet = true;
             // The duration is read from saved prefs each time, so an upgrade changes the next
             // pickup, and a missing key gives 0.

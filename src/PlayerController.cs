@@ -121,7 +121,7 @@ public class PlayerController : MonoBehaviour {
                 if (once == false)
                 {
 
-                    tempBost = Instantiate(bost, boosteffect.transform.position, boosteffect.transform.rotation) as GameObject;
+                    tempBost = Instantiate(bost, boosteffect.transform.position, boosteffect.transform.rotation);
 
                     once = true;
                 }
