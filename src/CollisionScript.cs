@@ -13,13 +13,13 @@ public class CollisionScript : MonoBehaviour
     {
 		
 	}
-    void OnTriggerEnter(Collider colll)
+    void OnTriggerEnter(Collider col)
 
     {
 
         // Any object with this script hides itself, rather than being destroyed, once it touches
         // the finish trigger.
-        if (colll.gameObject.tag == "finish")
+        if (col.gameObject.tag == "finish")
 
         {
 

@@ -477,12 +477,12 @@ public class InstantiationScript : MonoBehaviour {
 	}
 
 
-		void OnCollisionEnter (Collision one)
+		void OnCollisionEnter (Collision collision)
 		{
 
 
 
-		if (one.gameObject.tag == "enemy") 
+		if (collision.gameObject.tag == "enemy") 
 		{
 			
 			Debug.Log ("fail");
