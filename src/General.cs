@@ -452,7 +452,7 @@ public class General : MonoBehaviour
 		
 		
 		// Never sleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 	void Update () 

@@ -76,7 +76,7 @@ public class SlideTests
     public void TheHudCountsAndTheWarningPanelStartsTheSurroundings()
     {
         Play.Slide(0);
-        Assert.Equal(-1, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Assert.Equal(238 / 255f, Play.Get<General>("General").slide.color.a, 3);
         var distance = PlayerController.distance;
         Play.Then("wait 1");
