@@ -56,7 +56,7 @@ public class MainMenu : MonoBehaviour
         Time.timeScale = 1;
         timerforch2 = 1;
 
-        Volume.GetComponent<Slider>().value = 1f;
+        Volume.value = 1f;
         endless = false;
         LevelText.text = string.Empty;
         playButton.SetActive(false);
@@ -135,7 +135,7 @@ public class MainMenu : MonoBehaviour
 
         // Global volume follows the slider every frame, and Start resets the slider to 1 on each
         // menu load.
-        AudioListener.volume = Volume.GetComponent<Slider>().value;
+        AudioListener.volume = Volume.value;
 
         // A level is unlocked when its "LevelN" pref equals 1. These checks only hide locks and
         // never show them again, and they run every frame, so an unlock made while the menu is
