@@ -26,7 +26,7 @@ public class Shield : MonoBehaviour {
         {
 
             active = true;
-            // Picking up a shield again restarts the shared three-unit timer.
+            // Picking up a shield again restarts the shared three-second timer.
             ObstecleScript.timer = 3;
 
             Destroy(gameObject);
